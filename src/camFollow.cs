@@ -1,0 +1,61 @@
+using UnityEngine;
+using Boo.Lang;
+
+[System.Serializable]
+public class camFollow : MonoBehaviour {
+	public GameObject cam;
+	public GameObject objToFollow;
+	public System.Object damping;
+	public double alt;
+	public double dist;
+	public double limitsDreta;
+	public double limitsEsq;
+	public GameObject camFons;
+	public GameObject camBoles;
+
+	//funcions privades
+		
+		// INICI EL SCRIPT AMB ELS OBJECTES POSSIBLES PER DEFECTE
+		public virtual void Start() {
+			cam = GameObject.Find("cam") as GameObject;
+			camFons = GameObject.Find("camFons") as GameObject;
+			camBoles = GameObject.Find("camBoles") as GameObject;
+			// damping is multiplied through the Boo runtime. With 0 the Slerp factor is 0, so
+			// interpPos equals newPosition.
+			damping = 0;
+			limitsEsq = -6.75f;
+			limitsDreta = 6.75f;
+			objToFollow = GameObject.Find("protagonista") as GameObject;
+		}
+
+		// FUNCIO QUE REPOSICIONA LA CAMERA A LA POSICIO DES PERSONATGE 
+		public virtual void LateUpdate() {
+			// Only x and y of the result are used; each camera keeps its own z.
+			Vector3 newPosition = objToFollow.transform.position + new Vector3((float)0, (float)alt, -((float)dist));
+			Vector3 interpPos = Vector3.Slerp(newPosition, objToFollow.transform.position, (Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", (float)Time.deltaTime, damping))));
+			// At or past ±6.75 horizontally, x is frozen and the cameras only follow the character
+			// vertically.
+			if ((interpPos.x <= limitsEsq || interpPos.x >= limitsDreta)) {
+				//ARRIBAT ALS LIMITS DE LA PANTALLA, FIXEM LA CAMERA AQUI
+				cam.transform.position = new Vector3(cam.transform.position.x, (float)interpPos.y, cam.transform.position.z);
+				camFons.transform.position = new Vector3(camFons.transform.position.x, (float)interpPos.y, camFons.transform.position.z);
+				camBoles.transform.position = new Vector3(camBoles.transform.position.x, (float)interpPos.y, camBoles.transform.position.z);
+			}else {
+				//CONTROLEM QUE LA CAMERA SEGUEIXI EL PERSONATGE PERO SENSE SORITR DELS LIMITS
+				cam.transform.position = new Vector3((float)interpPos.x, (float)interpPos.y, cam.transform.position.z);
+				camFons.transform.position = new Vector3((float)interpPos.x, (float)interpPos.y, camFons.transform.position.z);
+				camBoles.transform.position = new Vector3((float)interpPos.x, (float)interpPos.y, camBoles.transform.position.z);
+			}
+		}
+		
+	//funcions publiques
+		
+		// FEM UN RESET DEL COMPONENT, QUE ELIMINI TOTS ELS FOLLOW DE LA CAMERA
+		public virtual void removeMe() {
+			// Removes only this component; the cameras stay where they are.
+			Destroy(gameObject.GetComponent(typeof(camFollow)) as camFollow);
+		}
+		
+		public virtual void Main() {
+		}
+}
