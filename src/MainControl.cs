@@ -320,6 +320,22 @@ public class MainControl : UnityEngine.MonoBehaviour
         loading.transform.active = false;
     }
 
+    public virtual void amagaCargandoSp()
+    {
+        cargando_txt.transform.active = false;
+    }
+
+    public virtual void mostraCargandoSp()
+    {
+        cargando_txt.transform.active = true;
+    }
+
+    public virtual void PantallaPassadaToCokies(System.Double n)
+    {
+        UnityEngine.PlayerPrefs.SetInt("pantallesPassades", (int)n);
+        UnityEngine.Debug.Log((System.Object)(System.Object)("pantallesPassades " + n));
+    }
+
     public virtual void treuCam2D()
     {
         cam.transform.active = false;

@@ -123,7 +123,7 @@ public partial class control_script : MonoBehaviour
 		((MainControl)MainObj.GetComponent(typeof(MainControl))).treuCarga();
 		// The level number is read through a dynamic call; it drives the difficulty, analytics and
 		// achievements.
-		partitActual = RuntimeServices.UnboxDouble(UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "getPartidaActual", new object[]{}, typeof(MonoBehaviour)));
+		partitActual = RuntimeServices.UnboxDouble(UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "getPantallaActual", new object[]{}, typeof(MonoBehaviour)));
 		GA.API.Design.NewEvent(RuntimeServices.op_Addition("JugandoPartida:", partitActual));
 		GA.API.Design.NewEvent("JugandoDispositivo:WebPlayer");
 		totalPantalles = ((MainControl)MainObj.GetComponent(typeof(MainControl))).totalPantalles;
@@ -483,7 +483,7 @@ public partial class control_script : MonoBehaviour
 		{
 			// After a win partitActual already points at the next level, so 1 is subtracted to
 			// replay this one, e.g. 4 becomes 3.
-			UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "setPartidaActual", new object[]{(partitActual - 1)}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "setPantallaActual", new object[]{(partitActual - 1)}, typeof(MonoBehaviour));
 			Application.LoadLevel("Ingame");
 		}
 		else if (boto == "siguienteGood_bt")
@@ -491,7 +491,7 @@ public partial class control_script : MonoBehaviour
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).posaCarga();
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).amagaCargandoSp();
 			// Already advanced by finalTouchDown, so this stores the next level.
-			UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "setPartidaActual", new object[]{(partitActual)}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "setPantallaActual", new object[]{(partitActual)}, typeof(MonoBehaviour));
 			Application.LoadLevel("versus");
 		}
 		else if (boto == "menuBad_bt")
@@ -540,8 +540,8 @@ public partial class control_script : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("juegoPasado", 0);
 				partitActual += 1;
-				RuntimeServices.SetProperty(((MainControl)MainObj.GetComponent(typeof(MainControl))), "partitsPassats", partitActual);
-				Debug.Log((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PARTIT ACTUAL ", partitActual), " PARTITS PASSATS "), UnityRuntimeServices.GetProperty(((MainControl)MainObj.GetComponent(typeof(MainControl))), "partitsPassats"))));
+				RuntimeServices.SetProperty(((MainControl)MainObj.GetComponent(typeof(MainControl))), "pantallesPassades", partitActual);
+				Debug.Log((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PARTIT ACTUAL ", partitActual), " PARTITS PASSATS "), UnityRuntimeServices.GetProperty(((MainControl)MainObj.GetComponent(typeof(MainControl))), "pantallesPassades"))));
 				iTween.MoveTo(menuGood, new System.Collections.Hashtable(){
 					{"y",-350},{"time",0.5f},{"easetype",iTween.EaseType.linear},{"delay",0.5f}
 				});
@@ -653,6 +653,20 @@ public partial class control_script : MonoBehaviour
 		ingame_Ui_menu.transform.active = false;
 	}
 	
+	////////////////////////////////
+
+	public virtual void blurCam()
+	{
+		((BlurEffect)cam3d.GetComponent(typeof(BlurEffect))).enabled = true;
+	}
+
+	////////////////////////////////
+
+	public virtual void blurCamFora()
+	{
+		((BlurEffect)cam3d.GetComponent(typeof(BlurEffect))).enabled = false;
+	}
+
 	////////////////////////////////
 
 	public virtual void pararSoundsCorrer()

@@ -416,6 +416,16 @@ public partial class gameControl : MonoBehaviour {
 		Debug.Log("clickIngame  "+nom);
 	}
 	
+	public virtual void  blurCam (){
+		
+		((BlurEffect)GameObject.Find("cam").GetComponent(typeof(BlurEffect))).enabled=true;
+	}
+	
+	public virtual void  blurCamFora (){
+		
+		((BlurEffect)GameObject.Find("cam").GetComponent(typeof(BlurEffect))).enabled=false;
+	}
+	
 	/// <summary>
 	/// Returns the UI to its in-play state, with only the pause button showing.
 	/// </summary>
