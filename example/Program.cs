@@ -168,9 +168,15 @@ public static class Program
 			case "click":
 			case "hover":
 			case "leave":
-				var button = Active(arg);
 				var message = what == "click" ? "OnMouseDown" : what == "hover" ? "OnMouseEnter" : "OnMouseExit";
-				Player.Frame(() => { if (button != null) Player.Send(button, message, null); });
+				Player.Frame(() =>
+				{
+					var button = Active(arg);
+					if (button != null)
+					{
+						Player.Send(button, message, null);
+					}
+				});
 				return;
 			case "hold":
 			case "press":
@@ -187,10 +193,10 @@ public static class Program
 			case "untouch":
 			case "trigger":
 			case "untrigger":
-				var a = Active(arg);
-				var b = Active(words[2]);
 				Player.Frame(() =>
 				{
+					var a = Active(arg);
+					var b = Active(words[2]);
 					if (a != null && b != null)
 					{
 						Contact(what, a, b);
@@ -203,9 +209,11 @@ public static class Program
 				Player.Frame(null);
 				return;
 			case "show":
-				var shown = Player.scene.FirstOrDefault(g => g.name == arg);
-				Console.WriteLine(shown == null ? "[error] no object " + arg : Show(shown));
-				Player.Frame(null);
+				Player.Frame(() =>
+				{
+					var shown = Player.scene.FirstOrDefault(g => g.name == arg);
+					Console.WriteLine(shown == null ? "[error] no object " + arg : Show(shown));
+				});
 				return;
 		}
 		Console.WriteLine("[error] unknown command " + what);

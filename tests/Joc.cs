@@ -11,24 +11,37 @@ static class Joc
 {
 	public static string Juga(string play)
 	{
+		var sortida = Captura(() => Program.Run(new StringReader(play)));
+		Assert.DoesNotContain("[exception]", sortida);
+		return sortida;
+	}
+
+	/// <summary>What the action prints.</summary>
+	public static string Captura(Action accio)
+	{
 		var sortida = new StringWriter();
 		var abans = Console.Out;
 		Console.SetOut(sortida);
 		try
 		{
-			Program.Run(new StringReader(play));
+			accio();
 		}
 		finally
 		{
 			Console.SetOut(abans);
 		}
-		Assert.DoesNotContain("[exception]", sortida.ToString());
 		return sortida.ToString();
 	}
 
-	/// <summary>The last output line that starts with the text.</summary>
-	public static string Linia(string sortida, string inici)
+	/// <summary>The object's [show] lines, in order.</summary>
+	public static string[] Mostres(string sortida, string nom)
 	{
-		return sortida.Split('\n').Last(l => l.StartsWith(inici)).TrimEnd('\r');
+		return sortida.Split('\n').Where(l => l.StartsWith("[show] " + nom + " ")).ToArray();
+	}
+
+	/// <summary>The [scene] lines, in order.</summary>
+	public static string Escenes(string sortida)
+	{
+		return string.Join(" ", sortida.Split('\n').Where(l => l.StartsWith("[scene] ")).Select(l => l.Substring(8).Trim()));
 	}
 }
