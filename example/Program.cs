@@ -82,6 +82,7 @@ public static class Program
 			if (slash >= 0)
 			{
 				obj.transform.parent = built[path.Substring(0, slash)].transform;
+				obj.transform.localPosition = Vector3.zero;
 			}
 			built[path] = obj;
 			object target = null;
