@@ -127,8 +127,6 @@ namespace UnityEngine
 
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public Animation animation { get { return gameObject.animation; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 		public Camera camera { get { return gameObject.camera; } }
 
 		internal virtual Component CopyFor(GameObject owner)

@@ -68,17 +68,14 @@ namespace Boo.Lang.Runtime
 		public static double UnboxDouble(object value) { return Convert.ToDouble(value); }
 		public static float UnboxSingle(object value) { return Convert.ToSingle(value); }
 
+		/// <summary>Numeric operators on boxed numbers; the scripts only multiply.</summary>
 		public static object InvokeBinaryOperator(string operatorName, object lhs, object rhs)
 		{
-			double a = Convert.ToDouble(lhs), b = Convert.ToDouble(rhs);
-			switch (operatorName)
+			if (operatorName != "op_Multiply")
 			{
-				case "op_Addition": return a + b;
-				case "op_Subtraction": return a - b;
-				case "op_Multiply": return a * b;
-				case "op_Division": return a / b;
+				throw new MissingMethodException(operatorName);
 			}
-			throw new MissingMethodException(operatorName);
+			return Convert.ToDouble(lhs) * Convert.ToDouble(rhs);
 		}
 
 		public static string op_Addition(string lhs, object rhs)

@@ -46,7 +46,6 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
 	}
 
 	public class Material
@@ -57,21 +56,12 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material material = new Material();
-
-		internal override Component CopyFor(GameObject owner)
-		{
-			var copy = (Renderer)base.CopyFor(owner);
-			copy.material = new Material { color = material.color };
-			return copy;
-		}
 	}
 
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0,
 		FreezePositionX = 2,
-		FreezePositionY = 4,
 		FreezePositionZ = 8,
 		FreezeRotationX = 16,
 		FreezeRotationY = 32,
