@@ -13,6 +13,11 @@ show guante1
 show pause_Ui
 wait 10
 show caracter_cont
+hold LeftArrow
+release LeftArrow
+show caracter_cont
+hold RightArrow
+release RightArrow
 show barraVerda
 show numUnits
 show correr_snd
@@ -32,6 +37,7 @@ show Main");
 		Assert.Contains("sprite=guante_con", Joc.Mostres(sortida, "guante1")[0]);
 		Assert.Contains("pause_Ui active=true", Joc.Mostres(sortida, "pause_Ui")[0]);
 		Assert.Contains("pos=0,0,70", Joc.Mostres(sortida, "caracter_cont")[0]);
+		Assert.Contains("pos=-0.1,0,", Joc.Mostres(sortida, "caracter_cont")[1]);
 		Assert.Contains("scale=0.077", Joc.Mostres(sortida, "barraVerda")[0]);
 		Assert.Contains("sprite=7", Joc.Mostres(sortida, "numUnits")[0]);
 		Assert.Contains("playing=true", Joc.Mostres(sortida, "correr_snd")[0]);
@@ -39,7 +45,7 @@ show Main");
 		Assert.Contains("[MiniJuegos] stat unlock_el_muro 1", sortida);
 		Assert.Contains("sprite=guante_sin", Joc.Mostres(sortida, "guante1")[1]);
 		Assert.Contains("pos=0,0,895", Joc.Mostres(sortida, "malo")[0]);
-		Assert.Contains("caracter_scr.paused=true", Joc.Mostres(sortida, "caracter_cont")[1]);
+		Assert.Contains("caracter_scr.paused=true", Joc.Mostres(sortida, "caracter_cont")[2]);
 		Assert.Contains("pos=0,-350,0", Joc.Mostres(sortida, "menuGood")[0]);
 		Assert.DoesNotContain("unlock_sin_ayudas", sortida);
 		Assert.Contains("[MiniJuegos] stat unlock_gran_debut 1", sortida);

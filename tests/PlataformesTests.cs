@@ -213,7 +213,9 @@ touch protagonista prop
 wait 2.6
 show Main
 show repetirEnd_bt
-show volverJugar_bt");
+show volverJugar_bt
+show toNextIngame_bt
+show cartela_Winner");
 		Assert.Contains("sprite=guante_sin", Joc.Mostres(sortida, "vides3")[0]);
 		Assert.Contains("rot=0,180,0 scale=1,1,1 clip=caiguda isTrigger=true force=0,600,0", Joc.Mostres(sortida, "protagonista")[0]);
 		var main = Joc.Mostres(sortida, "Main");
@@ -225,6 +227,8 @@ show volverJugar_bt");
 		Assert.Contains("HAS PERDUT", sortida);
 		Assert.Contains("repetirEnd_bt active=false", Joc.Mostres(sortida, "repetirEnd_bt")[0]);
 		Assert.Contains("volverJugar_bt active=true", Joc.Mostres(sortida, "volverJugar_bt")[0]);
+		Assert.Contains("[error] no object toNextIngame_bt", sortida);
+		Assert.Contains("[error] no object cartela_Winner", sortida);
 	}
 
 	[Fact]
