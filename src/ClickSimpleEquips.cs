@@ -107,12 +107,12 @@ public class ClickSimpleEquips : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike ClickSimple, the cleared state shows spriteOutClickedNombre, not spriteOutNombre.
+    /// The cleared state shows spriteOutNombre, matching ClickSimple.
     /// </summary>
     public virtual void changeGraficaFalse()
     {
         sprite = (tk2dSprite)GetComponent("tk2dSprite");
-        sprite.spriteId = sprite.GetSpriteIdByName(spriteOutClickedNombre);
+        sprite.spriteId = sprite.GetSpriteIdByName(spriteOutNombre);
         clickedBool = false;
     }
 

@@ -505,7 +505,7 @@ public class MainControl : UnityEngine.MonoBehaviour
     {
         UnityEngine.Debug.Log((System.Object)(System.Object)(" SET ARRAY " + points));
         // Slot is level minus one, e.g. level 3 writes index 2; the array grows as needed and
-        // entries from earlier runs are not cleared by resetPantalla.
+        // resetPantalla clears it for a new run.
         ArrPoints[(int)(pantallaActual - 1)] = points;
     }
 
@@ -513,8 +513,7 @@ public class MainControl : UnityEngine.MonoBehaviour
     {
         System.Double totalPuntuacio;
         totalPuntuacio = default(System.Double);
-        // Sums all stored levels, so the total covers every level played, not only the current
-        // run.
+        // Sums all stored levels of the current run.
         for (var i = 0; i < ArrPoints.length; i++)
         {
             totalPuntuacio = totalPuntuacio + System.Convert.ToDouble(ArrPoints[i]);
@@ -563,6 +562,8 @@ public class MainControl : UnityEngine.MonoBehaviour
         jocPassat = false;
         jocPerdut = false;
         bonusInmunidadAgafats = 0;
+        ArrTempsPartida = new UnityScript.Lang.Array();
+        ArrPoints = new UnityScript.Lang.Array();
     }
 
     public virtual bool getJocPassat()

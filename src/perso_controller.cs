@@ -20,6 +20,7 @@ public class perso_controller : MonoBehaviour
 	public GameObject cam;
 	public GameObject gameController;
 	public bool inmune;
+	public IEnumerator inmunitat;
 	public bool isLeft;
 	public GameObject plataformaActual;
 	public double alcanceSalto;
@@ -350,7 +351,13 @@ public class perso_controller : MonoBehaviour
 			((AudioSource)inmune_snd.GetComponent(typeof(AudioSource))).Play();
 			((gameControl)gameController.GetComponent(typeof(gameControl))).sumarPunts(20);
 			((gameControl)gameController.GetComponent(typeof(gameControl))).sumaBonusInmunitat();
-			StartCoroutine(inmunidad());
+			// A new bonus restarts the period, so the earlier one can not end it.
+			if(inmunitat!=null)
+			{
+				StopCoroutine(inmunitat);
+			}
+			inmunitat=inmunidad();
+			StartCoroutine(inmunitat);
 			break;
 		}
 	}
@@ -358,8 +365,8 @@ public class perso_controller : MonoBehaviour
 	 
 	/// <summary>
 	/// Invincibility lasts 15 s, then the halo blinks off and on at 0.2 s steps; inmune stays true
-	/// through the blinking, about 15.8 s in all. A second energy bonus starts another coroutine
-	/// whose timers overlap the first.
+	/// through the blinking, about 15.8 s in all. A second energy bonus stops this one and starts
+	/// the period again. After a win the hero stays immune.
 	/// </summary>
 	public virtual IEnumerator inmunidad()
 	{
@@ -378,7 +385,7 @@ public class perso_controller : MonoBehaviour
 		yield return new WaitForSeconds(0.2F);
 		halo_obj.transform.active=false;
 		Debug.Log("MORTAL");
-		inmune=false;
+		inmune=ganado;
 	}
 	 
 	public virtual void OnTriggerEnter(Collider col) 
@@ -487,7 +494,11 @@ public class perso_controller : MonoBehaviour
 				// The wait lets the hero clear the platform he is falling out of before the
 				// collider turns solid again.
 				yield return new WaitForSeconds(0.1F);
-				person.collider.isTrigger=false;
+				// A death in the meantime keeps the collider a trigger, so the hero falls through.
+				if(!mort)
+				{
+					person.collider.isTrigger=false;
+				}
 				//ACABA SALT S'ACTIVA COLISIO AMB PLATAFORMA
 			}
 		}

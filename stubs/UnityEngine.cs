@@ -152,6 +152,11 @@ namespace UnityEngine
 			return null;
 		}
 
+		public void StopCoroutine(IEnumerator routine)
+		{
+			Player.routines.RemoveAll(r => r.body == routine);
+		}
+
 		public Coroutine StartCoroutine_Auto(IEnumerator routine)
 		{
 			return StartCoroutine(routine);

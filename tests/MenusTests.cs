@@ -34,6 +34,8 @@ show Main");
 		Assert.Contains("MainControl.vida=3 MainControl.pantallesPassades=0 MainControl.pantallaActual=1 ", main[0]);
 		Assert.Contains("MainControl.jocPassat=false", main[0]);
 		Assert.Contains("MainControl.pantallaActual=1 ", main[1]);
+		var control = GameObject.Find("Main").GetComponent<MainControl>();
+		Assert.Equal(0, control.ArrPoints.length + control.ArrTempsPartida.length);
 	}
 
 	[Fact]
@@ -116,8 +118,8 @@ show equip3_bt
 show selecEquip
 show pants1_bt
 show pants2_bt");
-		Assert.StartsWith(string.Format(Boto, "equip1_bt", "bt_outClicked"), Joc.Mostres(sortida, "equip1_bt")[0]);
-		Assert.StartsWith(string.Format(Boto, "equip2_bt", "bt_outClicked"), Joc.Mostres(sortida, "equip2_bt")[0]);
+		Assert.StartsWith(string.Format(Boto, "equip1_bt", "bt_out"), Joc.Mostres(sortida, "equip1_bt")[0]);
+		Assert.StartsWith(string.Format(Boto, "equip2_bt", "bt_out"), Joc.Mostres(sortida, "equip2_bt")[0]);
 		Assert.StartsWith(string.Format(Boto, "equip3_bt", "bt_over"), Joc.Mostres(sortida, "equip3_bt")[0]);
 		Assert.Contains("SelecEquipGestor.equipTriat=equip3_bt", Joc.Mostres(sortida, "selecEquip")[0]);
 		Assert.StartsWith(string.Format(Boto, "pants1_bt", "bt_over"), Joc.Mostres(sortida, "pants1_bt")[0]);
