@@ -79,8 +79,8 @@ public class MainControl : UnityEngine.MonoBehaviour
         loading = UnityEngine.GameObject.Find("Fondo_carga");
         // Index 0 is "Menu_00", so startup always opens the first menu.
         arrBtsEstat = new UnityScript.Lang.Array(new System.Object[]{false, false, false});
-        System.String nomLevel = (System.String)(System.Object)(arrPantallas[(int)menuActual] is System.String ? arrPantallas[(int)menuActual] : System.Convert.ChangeType(arrPantallas[(int)menuActual], typeof(System.String)));
-        UnityEngine.Debug.Log((System.Object)(System.Object)("Menu Actual " + nomLevel));
+        System.String nomLevel = (System.String)arrPantallas[(int)menuActual];
+        UnityEngine.Debug.Log("Menu Actual " + nomLevel);
         UnityEngine.Application.LoadLevel(nomLevel);
     }
 
@@ -91,53 +91,52 @@ public class MainControl : UnityEngine.MonoBehaviour
     public virtual void clicked(System.String nom)
     {
         System.String nomLevel = null;
-        System.String name = nom;
-        if (name == "continuar_bt")
+        if (nom == "continuar_bt")
         {
-            nomLevel = (System.String)(System.Object)(arrPantallas[2] is System.String ? arrPantallas[2] : System.Convert.ChangeType(arrPantallas[2], typeof(System.String)));
+            nomLevel = (System.String)arrPantallas[2];
         }
         else
         {
-            if (name == "instrucciones_bt")
+            if (nom == "instrucciones_bt")
             {
-                nomLevel = (System.String)(System.Object)(arrPantallas[1] is System.String ? arrPantallas[1] : System.Convert.ChangeType(arrPantallas[1], typeof(System.String)));
+                nomLevel = (System.String)arrPantallas[1];
             }
             else
             {
-                if (name == "atrasInstrus_bt")
+                if (nom == "atrasInstrus_bt")
                 {
-                    nomLevel = (System.String)(System.Object)(arrPantallas[0] is System.String ? arrPantallas[0] : System.Convert.ChangeType(arrPantallas[0], typeof(System.String)));
+                    nomLevel = (System.String)arrPantallas[0];
                 }
                 else
                 {
-                    if (name == "atras_bt")
+                    if (nom == "atras_bt")
                     {
-                        nomLevel = (System.String)(System.Object)(arrPantallas[0] is System.String ? arrPantallas[0] : System.Convert.ChangeType(arrPantallas[0], typeof(System.String)));
+                        nomLevel = (System.String)arrPantallas[0];
                     }
                     else
                     {
-                        if (name == "atrasPant_bt")
+                        if (nom == "atrasPant_bt")
                         {
-                            nomLevel = (System.String)(System.Object)(arrPantallas[0] is System.String ? arrPantallas[0] : System.Convert.ChangeType(arrPantallas[0], typeof(System.String)));
+                            nomLevel = (System.String)arrPantallas[0];
                         }
                         else
                         {
-                            if (name == "volverMenu_bt")
+                            if (nom == "volverMenu_bt")
                             {
-                                nomLevel = (System.String)(System.Object)(arrPantallas[0] is System.String ? arrPantallas[0] : System.Convert.ChangeType(arrPantallas[0], typeof(System.String)));
+                                nomLevel = (System.String)arrPantallas[0];
                                 // Back to menu clears lives, points and level so a new run starts
                                 // at level 1.
                                 resetPantalla();
                             }
                             else
                             {
-                                if (name == "volverJugar_bt")
+                                if (nom == "volverJugar_bt")
                                 {
                                     // Retry from pause resets to level 1 before loading, so it
                                     // always restarts at "ingame_1".
-                                    nomLevel = (System.String)(System.Object)(arrPantallas[4] is System.String ? arrPantallas[4] : System.Convert.ChangeType(arrPantallas[4], typeof(System.String)));
+                                    nomLevel = (System.String)arrPantallas[4];
                                     resetPantalla();
-                                    UnityEngine.Debug.Log((System.Object)(System.Object)(("repetirPant_bt " + nomLevel) + pantallaActual));
+                                    UnityEngine.Debug.Log("repetirPant_bt " + nomLevel + pantallaActual);
                                     UnityEngine.Application.LoadLevel(nomLevel + pantallaActual);
                                     ((UnityEngine.AudioSource)ingameMusic.GetComponent(typeof(UnityEngine.AudioSource))).Play();
                                     return;
@@ -146,47 +145,47 @@ public class MainControl : UnityEngine.MonoBehaviour
                                 {
                                     // Unlike volverJugar_bt this does not reset, so it replays the
                                     // current level number with lives and points kept.
-                                    if (name == "repetirEnd_bt")
+                                    if (nom == "repetirEnd_bt")
                                     {
-                                        nomLevel = (System.String)(System.Object)(arrPantallas[4] is System.String ? arrPantallas[4] : System.Convert.ChangeType(arrPantallas[4], typeof(System.String)));
-                                        UnityEngine.Debug.Log((System.Object)(System.Object)(("repetirPant_bt " + nomLevel) + pantallaActual));
+                                        nomLevel = (System.String)arrPantallas[4];
+                                        UnityEngine.Debug.Log("repetirPant_bt " + nomLevel + pantallaActual);
                                         UnityEngine.Application.LoadLevel(nomLevel + pantallaActual);
                                         ((UnityEngine.AudioSource)ingameMusic.GetComponent(typeof(UnityEngine.AudioSource))).Play();
                                         return;
                                     }
                                     else
                                     {
-                                        if (name == "continuarSelect_bt")
+                                        if (nom == "continuarSelect_bt")
                                         {
-                                            nomLevel = (System.String)(System.Object)(arrPantallas[3] is System.String ? arrPantallas[3] : System.Convert.ChangeType(arrPantallas[3], typeof(System.String)));
+                                            nomLevel = (System.String)arrPantallas[3];
                                         }
                                         else
                                         {
-                                            if (name == "continuarIngame_bt")
+                                            if (nom == "continuarIngame_bt")
                                             {
-                                                nomLevel = (System.String)(System.Object)(arrPantallas[3] is System.String ? arrPantallas[3] : System.Convert.ChangeType(arrPantallas[3], typeof(System.String)));
-                                                UnityEngine.Debug.Log((System.Object)(System.Object)("continuarIngame_bt " + nomLevel));
+                                                nomLevel = (System.String)arrPantallas[3];
+                                                UnityEngine.Debug.Log("continuarIngame_bt " + nomLevel);
                                                 UnityEngine.Application.LoadLevel(nomLevel);
                                                 ((UnityEngine.AudioSource)ingameMusic.GetComponent(typeof(UnityEngine.AudioSource))).Play();
                                                 return;
                                             }
                                             else
                                             {
-                                                if (name == "toNextIngame_bt")
+                                                if (nom == "toNextIngame_bt")
                                                 {
                                                     // Advances before building the name, e.g. from level
                                                     // 2 it loads "ingame_3"; nothing here checks against
                                                     // totalPantalles.
                                                     pantallaActual += 1;
-                                                    nomLevel = (System.String)(System.Object)(arrPantallas[4] is System.String ? arrPantallas[4] : System.Convert.ChangeType(arrPantallas[4], typeof(System.String)));
-                                                    UnityEngine.Debug.Log((System.Object)(System.Object)(("toNextIngame_bt " + nomLevel) + pantallaActual));
+                                                    nomLevel = (System.String)arrPantallas[4];
+                                                    UnityEngine.Debug.Log("toNextIngame_bt " + nomLevel + pantallaActual);
                                                     UnityEngine.Application.LoadLevel(nomLevel + pantallaActual);
                                                     ((UnityEngine.AudioSource)ingameMusic.GetComponent(typeof(UnityEngine.AudioSource))).Play();
                                                     return;
                                                 }
                                                 else
                                                 {
-                                                    if (name == "saltar_bt")
+                                                    if (nom == "saltar_bt")
                                                     {
                                                         // Only valid while the versus scene is loaded;
                                                         // otherwise Find returns null and this throws.
@@ -210,16 +209,16 @@ public class MainControl : UnityEngine.MonoBehaviour
         if (nom != "opciones_bt")
         {
             UnityEngine.Application.LoadLevel(nomLevel);
-            UnityEngine.Debug.Log((System.Object)(System.Object)("Bt Clicked " + nom));
+            UnityEngine.Debug.Log("Bt Clicked " + nom);
         }
         else
         {
             if (nom == "opciones_bt")
             {
-                var temp = UnityEngine.GameObject.Find("MenuZeroOps");
-                ((menu0Ops)temp.GetComponent(typeof(menu0Ops))).activaOps();
+                var MenuZeroOpsObj = UnityEngine.GameObject.Find("MenuZeroOps");
+                ((menu0Ops)MenuZeroOpsObj.GetComponent(typeof(menu0Ops))).activaOps();
                 deactiveMenuZeroBts();
-                UnityEngine.Debug.Log((System.Object)" ponOpciones ");
+                UnityEngine.Debug.Log(" ponOpciones ");
             }
         }
     }
@@ -259,7 +258,7 @@ public class MainControl : UnityEngine.MonoBehaviour
         for (double i = 0; i < objects.Length; i++)
         {
             UnityEngine.Object.DontDestroyOnLoad(UnityEngine.GameObject.Find(objects[(int)i].name));
-            UnityEngine.Debug.Log((System.Object)(System.Object)("objectes no borrar " + objects[(int)i].name));
+            UnityEngine.Debug.Log("objectes no borrar " + objects[(int)i].name);
         }
     }
 
@@ -271,10 +270,10 @@ public class MainControl : UnityEngine.MonoBehaviour
         var sounds = UnityEngine.GameObject.Find("Sounds");
         System.Double pos = 0;
         UnityEngine.Transform son;
-        System.Collections.IEnumerator element_loopEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(sounds.transform);
-        while (element_loopEnumerator.MoveNext())
+        var enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(sounds.transform);
+        while (enumerator.MoveNext())
         {
-            son = (UnityEngine.Transform)(element_loopEnumerator.Current is UnityEngine.Transform ? element_loopEnumerator.Current : System.Convert.ChangeType(element_loopEnumerator.Current, typeof(UnityEngine.Transform)));
+            son = (UnityEngine.Transform)enumerator.Current;
             arrVolumes[(int)pos] = ((UnityEngine.AudioSource)(son.gameObject.transform.GetComponent(typeof(UnityEngine.AudioSource)))).volume;
             pos += 1;
         }
@@ -288,11 +287,11 @@ public class MainControl : UnityEngine.MonoBehaviour
     {
         var sounds = UnityEngine.GameObject.Find("Sounds");
         UnityEngine.Transform son;
-        var element_loopEnumerator1 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(sounds.transform);
-        while (element_loopEnumerator1.MoveNext())
+        var enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(sounds.transform);
+        while (enumerator.MoveNext())
         {
-            son = (UnityEngine.Transform)(element_loopEnumerator1.Current is UnityEngine.Transform ? element_loopEnumerator1.Current : System.Convert.ChangeType(element_loopEnumerator1.Current, typeof(UnityEngine.Transform)));
-            ((UnityEngine.AudioSource)(son.gameObject.transform.GetComponent(typeof(UnityEngine.AudioSource)))).volume = (System.Single)0;
+            son = (UnityEngine.Transform)enumerator.Current;
+            ((UnityEngine.AudioSource)(son.gameObject.transform.GetComponent(typeof(UnityEngine.AudioSource)))).volume = 0;
         }
     }
 
@@ -301,10 +300,10 @@ public class MainControl : UnityEngine.MonoBehaviour
         var sounds = UnityEngine.GameObject.Find("Sounds");
         System.Double pos = 0;
         UnityEngine.Transform son;
-        var element_loopEnumerator2 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(sounds.transform);
-        while (element_loopEnumerator2.MoveNext())
+        var enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(sounds.transform);
+        while (enumerator.MoveNext())
         {
-            son = (UnityEngine.Transform)(element_loopEnumerator2.Current is UnityEngine.Transform ? element_loopEnumerator2.Current : System.Convert.ChangeType(element_loopEnumerator2.Current, typeof(UnityEngine.Transform)));
+            son = (UnityEngine.Transform)enumerator.Current;
             ((UnityEngine.AudioSource)(son.gameObject.transform.GetComponent(typeof(UnityEngine.AudioSource)))).volume = System.Convert.ToSingle(arrVolumes[(int)pos]);
             pos += 1;
         }
@@ -333,7 +332,7 @@ public class MainControl : UnityEngine.MonoBehaviour
     public virtual void PantallaPassadaToCokies(System.Double n)
     {
         UnityEngine.PlayerPrefs.SetInt("pantallesPassades", (int)n);
-        UnityEngine.Debug.Log((System.Object)(System.Object)("pantallesPassades " + n));
+        UnityEngine.Debug.Log("pantallesPassades " + n);
     }
 
     public virtual void treuCam2D()
@@ -349,20 +348,19 @@ public class MainControl : UnityEngine.MonoBehaviour
     public virtual void clickOps(System.String nom)
     {
         var MenuZeroOpsObj = UnityEngine.GameObject.Find("MenuZeroOps");
-        System.String name = nom;
-        if (name == "close_bt")
+        if (nom == "close_bt")
         {
             ((menu0Ops)MenuZeroOpsObj.GetComponent(typeof(menu0Ops))).desactivaOps();
             activeMenuZeroBts();
         }
         else
         {
-            if (name == "pantCompOps_bt")
+            if (nom == "pantCompOps_bt")
             {
                 // Toggles fullscreen, keeping the fixed 640x480 size in both modes.
                 if (UnityEngine.Screen.fullScreen)
                 {
-                    UnityEngine.Debug.Log((System.Object)"FULL SCREEN");
+                    UnityEngine.Debug.Log("FULL SCREEN");
                     UnityEngine.Screen.SetResolution(640, 480, false);
                 }
                 else
@@ -372,20 +370,20 @@ public class MainControl : UnityEngine.MonoBehaviour
             }
             else
             {
-                if (name == "sound_bt")
+                if (nom == "sound_bt")
                 {
                     gestioSound();
                 }
                 else
                 {
-                    if (name == "nota_bt")
+                    if (nom == "nota_bt")
                     {
                         gestioMusic();
                     }
                 }
             }
         }
-        UnityEngine.Debug.Log((System.Object)(System.Object)(" CLICK OPS " + nom));
+        UnityEngine.Debug.Log(" CLICK OPS " + nom);
     }
 
     public virtual void musicIngameOffGame()
@@ -407,7 +405,7 @@ public class MainControl : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void gestioMusic()
     {
-        UnityEngine.Debug.Log((System.Object)(System.Object)(" gestioMusic " + musicState));
+        UnityEngine.Debug.Log(" gestioMusic " + musicState);
         if (musicState)
         {
             musicState = false;
@@ -417,14 +415,14 @@ public class MainControl : UnityEngine.MonoBehaviour
             }
             else
             {
-                ((UnityEngine.AudioSource)offgameMusic.transform.GetComponent(typeof(UnityEngine.AudioSource))).volume = (System.Single)1;
+                ((UnityEngine.AudioSource)offgameMusic.transform.GetComponent(typeof(UnityEngine.AudioSource))).volume = 1;
             }
         }
         else
         {
             musicState = true;
-            ((UnityEngine.AudioSource)ingameMusic.transform.GetComponent(typeof(UnityEngine.AudioSource))).volume = (System.Single)0;
-            ((UnityEngine.AudioSource)offgameMusic.transform.GetComponent(typeof(UnityEngine.AudioSource))).volume = (System.Single)0;
+            ((UnityEngine.AudioSource)ingameMusic.transform.GetComponent(typeof(UnityEngine.AudioSource))).volume = 0;
+            ((UnityEngine.AudioSource)offgameMusic.transform.GetComponent(typeof(UnityEngine.AudioSource))).volume = 0;
         }
     }
 
@@ -478,7 +476,7 @@ public class MainControl : UnityEngine.MonoBehaviour
     public virtual void setVides(System.Double vids)
     {
         vida = vids;
-        UnityEngine.Debug.Log((System.Object)(System.Object)("set Vides" + vida));
+        UnityEngine.Debug.Log("set Vides" + vida);
     }
 
     public virtual void setPantallaActual(System.Double n)
@@ -503,7 +501,7 @@ public class MainControl : UnityEngine.MonoBehaviour
 
     public virtual void setArrPoints()
     {
-        UnityEngine.Debug.Log((System.Object)(System.Object)(" SET ARRAY " + points));
+        UnityEngine.Debug.Log(" SET ARRAY " + points);
         // Slot is level minus one, e.g. level 3 writes index 2; the array grows as needed and
         // resetPantalla clears it for a new run.
         ArrPoints[(int)(pantallaActual - 1)] = points;
@@ -511,14 +509,13 @@ public class MainControl : UnityEngine.MonoBehaviour
 
     public virtual System.Double getArrPoints()
     {
-        System.Double totalPuntuacio;
-        totalPuntuacio = default(System.Double);
+        System.Double totalPuntuacio = 0;
         // Sums all stored levels of the current run.
         for (var i = 0; i < ArrPoints.length; i++)
         {
             totalPuntuacio = totalPuntuacio + System.Convert.ToDouble(ArrPoints[i]);
         }
-        UnityEngine.Debug.Log((System.Object)(System.Object)("numTotalPunts " + totalPuntuacio));
+        UnityEngine.Debug.Log("numTotalPunts " + totalPuntuacio);
         return totalPuntuacio;
     }
 
@@ -531,13 +528,12 @@ public class MainControl : UnityEngine.MonoBehaviour
     {
         // Same level-minus-one slot as the points array.
         ArrTempsPartida[(int)(pantallaActual - 1)] = timePartida;
-        UnityEngine.Debug.Log((System.Object)(System.Object)(" SET ARRAY temps" + timePartida));
+        UnityEngine.Debug.Log(" SET ARRAY temps" + timePartida);
     }
 
     public virtual System.Double getArrTempsPartida()
     {
-        System.Double totalDuracio;
-        totalDuracio = default(System.Double);
+        System.Double totalDuracio = 0;
         for (var i = 0; i < ArrTempsPartida.length; i++)
         {
             totalDuracio = totalDuracio + System.Convert.ToDouble(ArrTempsPartida[i]);
@@ -550,14 +546,10 @@ public class MainControl : UnityEngine.MonoBehaviour
         return timePartida;
     }
 
-    /// <summary>
-    /// Lives reset to a literal 3 rather than totalNumVides; changing one does not change the
-    /// other.
-    /// </summary>
     public virtual void resetPantalla()
     {
         pantallaActual = 1;
-        setVides((System.Double)3);
+        setVides(totalNumVides);
         points = 0;
         jocPassat = false;
         jocPerdut = false;
