@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -108,7 +106,7 @@ public partial class control_script : MonoBehaviour
 		((MainControl)MainObj.GetComponent(typeof(MainControl))).musicIngameOffGame();
 		ingameMusic = GameObject.Find("inGameMusic");
 		ambientSnd = GameObject.Find("ambient_snd");
-		((AudioSource)((AudioSource)ambientSnd.transform.GetComponent(typeof(AudioSource)))).Play();
+		((AudioSource)ambientSnd.transform.GetComponent(typeof(AudioSource))).Play();
 		menuGood = GameObject.Find("menuGood");
 		menuBad = GameObject.Find("menuBad");
 		UnitatsObj = (tk2dSprite)GameObject.Find("numUnits").GetComponent(typeof(tk2dSprite));
@@ -121,10 +119,9 @@ public partial class control_script : MonoBehaviour
 		guante1 = GameObject.Find("guante1");
 		guante2 = GameObject.Find("guante2");
 		((MainControl)MainObj.GetComponent(typeof(MainControl))).treuCarga();
-		// The level number is read through a dynamic call; it drives the difficulty, analytics and
-		// achievements.
-		partitActual = RuntimeServices.UnboxDouble(UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "getPantallaActual", new object[]{}, typeof(MonoBehaviour)));
-		GA.API.Design.NewEvent(RuntimeServices.op_Addition("JugandoPartida:", partitActual));
+		// The level number drives the difficulty, analytics and achievements.
+		partitActual = ((MainControl)MainObj.GetComponent(typeof(MainControl))).getPantallaActual();
+		GA.API.Design.NewEvent("JugandoPartida:" + partitActual);
 		GA.API.Design.NewEvent("JugandoDispositivo:WebPlayer");
 		totalPantalles = ((MainControl)MainObj.GetComponent(typeof(MainControl))).totalPantalles;
 		// Needs scenariConstruc and corredor, which are found above.
@@ -146,7 +143,7 @@ public partial class control_script : MonoBehaviour
 		// Progress bar length, e.g. 5 modules give 5 * 1790 + 170 = 9120.
 		totalMetresCorrer = ((numModuls * 1790) + 170);
 		PantPassadesAlentrar = ((MainControl)MainObj.GetComponent(typeof(MainControl))).PantPassadesAlentrar;
-		Debug.Log(RuntimeServices.op_Addition("totalMetresCorrer ", totalMetresCorrer));
+		Debug.Log("totalMetresCorrer " + totalMetresCorrer);
 	}
 	
 	////////////////////////////////
@@ -201,19 +198,19 @@ public partial class control_script : MonoBehaviour
 	public virtual void inicioSoundCorrer()
 	{
 		respirarSnd = GameObject.Find("respirar_snd");
-		((AudioSource)((AudioSource)respirarSnd.transform.GetComponent(typeof(AudioSource)))).Play();
+		((AudioSource)respirarSnd.transform.GetComponent(typeof(AudioSource))).Play();
 		correrSnd = GameObject.Find("correr_snd");
-		((AudioSource)((AudioSource)correrSnd.transform.GetComponent(typeof(AudioSource)))).Play();
+		((AudioSource)correrSnd.transform.GetComponent(typeof(AudioSource))).Play();
 	}
 	
 	////////////////////////////////
 
 	public virtual void Update()
 	{
-		distanciaCorreguda = Mathf.Round((float)(((double)corredor.transform.position.z) - posInicialCorredor));
+		distanciaCorreguda = Mathf.Round((float)(corredor.transform.position.z - posInicialCorredor));
 		// Shown score scales down with level length, e.g. 1000 run with 5 modules gives 1000 / 100
 		// = 10.
-		double marcador = Mathf.Round((float)(distanciaCorreguda / (((double)numModuls) * 20)));
+		double marcador = Mathf.Round((float)(distanciaCorreguda / (numModuls * 20)));
 		double centenes;
 		double desenes;
 		double unitats;
@@ -228,26 +225,24 @@ public partial class control_script : MonoBehaviour
 		centenes = Mathf.Floor((float)(marcador / 100));
 		desenes = Mathf.Floor((float)((marcador - (centenes * 100)) / 10));
 		unitats = Mathf.Floor((float)(((marcador - (centenes * 100)) - (desenes * 10))));
-		((tk2dBaseSprite)UnitatsObj).spriteId = ((tk2dBaseSprite)UnitatsObj).GetSpriteIdByName(unitats.ToString());
-		((tk2dBaseSprite)DecimesObj).spriteId = ((tk2dBaseSprite)DecimesObj).GetSpriteIdByName(desenes.ToString());
-		((tk2dBaseSprite)CentessimesObj).spriteId = ((tk2dBaseSprite)CentessimesObj).GetSpriteIdByName(centenes.ToString());
+		UnitatsObj.spriteId = UnitatsObj.GetSpriteIdByName(unitats.ToString());
+		DecimesObj.spriteId = DecimesObj.GetSpriteIdByName(desenes.ToString());
+		CentessimesObj.spriteId = CentessimesObj.GetSpriteIdByName(centenes.ToString());
 	}
 	
 	////////////////////////////////
 
 	public virtual void gestionarNivells(double nivell)
 	{
-		double velocitat = default(double);
-		double numBonus = default(double);
-		double fixBonus = default(double);
-		double maxForataJoc = default(double);
-		double minirForataJoc = default(double);
-		Debug.Log(RuntimeServices.op_Addition("NIVELL  ", nivell));
-		double nivellTriat;
-		nivellTriat = nivell;
+		double velocitat = 0;
+		double numBonus = 0;
+		double fixBonus = 0;
+		double maxForataJoc = 0;
+		double minirForataJoc = 0;
+		Debug.Log("NIVELL  " + nivell);
 		// Only levels 1 to 9 have settings; any other level leaves all five at zero, and those
 		// zeros are still passed on.
-		if (nivellTriat == 1)
+		if (nivell == 1)
 		{
 			minirForataJoc = 2;
 			velocitat = 70;
@@ -255,7 +250,7 @@ public partial class control_script : MonoBehaviour
 			numBonus = 5;
 			maxForataJoc = 5;
 		}
-		else if (nivellTriat == 2)
+		else if (nivell == 2)
 		{
 			minirForataJoc = 2;
 			velocitat = 73;
@@ -263,7 +258,7 @@ public partial class control_script : MonoBehaviour
 			numBonus = 4;
 			maxForataJoc = 5;
 		}
-		else if (nivellTriat == 3)
+		else if (nivell == 3)
 		{
 			minirForataJoc = 2;
 			velocitat = 75;
@@ -271,7 +266,7 @@ public partial class control_script : MonoBehaviour
 			numBonus = 4;
 			maxForataJoc = 5;
 		}
-		else if (nivellTriat == 4)
+		else if (nivell == 4)
 		{
 			minirForataJoc = 2;
 			velocitat = 80;
@@ -279,7 +274,7 @@ public partial class control_script : MonoBehaviour
 			numBonus = 3;
 			maxForataJoc = 4;
 		}
-		else if (nivellTriat == 5)
+		else if (nivell == 5)
 		{
 			minirForataJoc = 1;
 			velocitat = 85;
@@ -287,7 +282,7 @@ public partial class control_script : MonoBehaviour
 			numBonus = 3;
 			maxForataJoc = 4;
 		}
-		else if (nivellTriat == 6)
+		else if (nivell == 6)
 		{
 			minirForataJoc = 1;
 			velocitat = 90;
@@ -295,7 +290,7 @@ public partial class control_script : MonoBehaviour
 			numBonus = 2;
 			maxForataJoc = 4;
 		}
-		else if (nivellTriat == 7)
+		else if (nivell == 7)
 		{
 			minirForataJoc = 1;
 			velocitat = 95;
@@ -303,7 +298,7 @@ public partial class control_script : MonoBehaviour
 			numBonus = 3;
 			maxForataJoc = 3;
 		}
-		else if (nivellTriat == 8)
+		else if (nivell == 8)
 		{
 			minirForataJoc = 1;
 			velocitat = 95;
@@ -311,7 +306,7 @@ public partial class control_script : MonoBehaviour
 			numBonus = 3;
 			maxForataJoc = 3;
 		}
-		else if (nivellTriat == 9)
+		else if (nivell == 9)
 		{
 			minirForataJoc = 1;
 			velocitat = 100;
@@ -331,12 +326,10 @@ public partial class control_script : MonoBehaviour
 
 	public virtual void setBonus()
 	{
-		GameObject teuEquip_sp = default(GameObject);
-		teuEquip_sp = GameObject.Find("teuEquip_sp");
-		GA.API.Design.NewEvent(RuntimeServices.op_Addition("BonusCogido:", partitActual));
+		GA.API.Design.NewEvent("BonusCogido:" + partitActual);
 		bonusAgafats += 1;
 		// Capped at 2, the number of glove sprites.
-		if (!(bonusAgafats <= 2))
+		if (bonusAgafats > 2)
 		{
 			bonusAgafats = 2;
 		}
@@ -344,7 +337,7 @@ public partial class control_script : MonoBehaviour
 		// Set on every pickup, even when the count is already at the cap; it blocks the no-help
 		// achievement.
 		algunBonus = true;
-		Debug.Log(RuntimeServices.op_Addition("BONUS ADDED ", bonusAgafats));
+		Debug.Log("BONUS ADDED " + bonusAgafats);
 	}
 
 	////////////////////////////////
@@ -353,36 +346,32 @@ public partial class control_script : MonoBehaviour
 	{
 		bonusAgafats = 0;
 		gestionarBonusSp(bonusAgafats);
-		Debug.Log(RuntimeServices.op_Addition("BONUS Wasted, Bonus =  ", bonusAgafats));
+		Debug.Log("BONUS Wasted, Bonus =  " + bonusAgafats);
 	}
 
 	////////////////////////////////
 
 	public virtual void gestionarBonusSp(double num)
 	{
-		double numGuants;
-		tk2dSprite g1 = default(tk2dSprite);
-		tk2dSprite g2 = default(tk2dSprite);
-		g1 = (tk2dSprite)guante1.GetComponent("tk2dSprite");
-		g2 = (tk2dSprite)guante2.GetComponent("tk2dSprite");
-		numGuants = num;
+		tk2dSprite g1 = (tk2dSprite)guante1.GetComponent("tk2dSprite");
+		tk2dSprite g2 = (tk2dSprite)guante2.GetComponent("tk2dSprite");
 		// Only 0, 1 and 2 change the sprites; any other count leaves them as they were.
-		if (numGuants == 0)
+		if (num == 0)
 		{
-			((tk2dBaseSprite)g1).spriteId = ((tk2dBaseSprite)g1).GetSpriteIdByName("guante_sin");
-			((tk2dBaseSprite)g2).spriteId = ((tk2dBaseSprite)g2).GetSpriteIdByName("guante_sin");
+			g1.spriteId = g1.GetSpriteIdByName("guante_sin");
+			g2.spriteId = g2.GetSpriteIdByName("guante_sin");
 		}
-		else if (numGuants == 1)
+		else if (num == 1)
 		{
-			((tk2dBaseSprite)g1).spriteId = ((tk2dBaseSprite)g1).GetSpriteIdByName("guante_con");
-			((tk2dBaseSprite)g2).spriteId = ((tk2dBaseSprite)g2).GetSpriteIdByName("guante_sin");
+			g1.spriteId = g1.GetSpriteIdByName("guante_con");
+			g2.spriteId = g2.GetSpriteIdByName("guante_sin");
 		}
-		else if (numGuants == 2)
+		else if (num == 2)
 		{
-			((tk2dBaseSprite)g1).spriteId = ((tk2dBaseSprite)g1).GetSpriteIdByName("guante_con");
-			((tk2dBaseSprite)g2).spriteId = ((tk2dBaseSprite)g2).GetSpriteIdByName("guante_con");
+			g1.spriteId = g1.GetSpriteIdByName("guante_con");
+			g2.spriteId = g2.GetSpriteIdByName("guante_con");
 		}
-		Debug.Log(RuntimeServices.op_Addition("BONUS gestionarBonusSp  ", num));
+		Debug.Log("BONUS gestionarBonusSp  " + num);
 	}
 
 	////////////////////////////////
@@ -396,10 +385,7 @@ public partial class control_script : MonoBehaviour
 
 	public virtual void clickIngame(string nom)
 	{
-		GameObject ren = default(GameObject);
-		string boto;
-		boto = nom;
-		if (boto == "pause_sp")
+		if (nom == "pause_sp")
 		{
 			blurCam();
 			// Time.timeScale is global, so this freezes all scaled time until a resume or an exit
@@ -411,7 +397,7 @@ public partial class control_script : MonoBehaviour
 			pauseUi.transform.active = false;
 			pararSoundsCorrer();
 		}
-		else if (boto == "tornar_ingame")
+		else if (nom == "tornar_ingame")
 		{
 			resetMenuIng();
 			blurCamFora();
@@ -420,19 +406,19 @@ public partial class control_script : MonoBehaviour
 			((AudioSource)respirarSnd.GetComponent(typeof(AudioSource))).Play();
 			((AudioSource)correrSnd.GetComponent(typeof(AudioSource))).Play();
 		}
-		else if (boto == "volverMenu_ingame")
+		else if (nom == "volverMenu_ingame")
 		{
 			fonsBlack.transform.active = true;
 			ingame_Ui_menu.transform.active = false;
 			pauseUi.transform.active = false;
 			seguro_Ui.transform.active = true;
 		}
-		else if (boto == "no_sp")
+		else if (nom == "no_sp")
 		{
 			ingame_Ui_menu.transform.active = true;
 			seguro_Ui.transform.active = false;
 		}
-		else if (boto == "si_sp")
+		else if (nom == "si_sp")
 		{
 			seguro_Ui.transform.active = false;
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).amagaCargandoSp();
@@ -446,30 +432,28 @@ public partial class control_script : MonoBehaviour
 			// the menu scene would start at 0.
 			Time.timeScale = 1;
 		}
-		else if (boto == "instrus_ingame")
+		else if (nom == "instrus_ingame")
 		{
 			ingame_Ui_menu.transform.active = false;
 			instrusObj.transform.active = true;
-			ren = GameObject.Find("contMenu_UI");
+			GameObject contMenu = GameObject.Find("contMenu_UI");
 			// The instructions are moved under the menu container while shown.
-			instrusObj.transform.parent = ren.transform;
+			instrusObj.transform.parent = contMenu.transform;
 		}
-		else if (boto == "atrasinstrus_ingame")
+		else if (nom == "atrasinstrus_ingame")
 		{
 			instrusObj.transform.active = false;
 			ingame_Ui_menu.transform.active = true;
 			seguro_Ui.transform.active = false;
 		}
-		Debug.Log(RuntimeServices.op_Addition("clickIngame  ", nom));
+		Debug.Log("clickIngame  " + nom);
 	}
 
 	////////////////////////////////
 
 	public virtual void clicksFinalJoc(string nom)
 	{
-		string boto;
-		boto = nom;
-		if (boto == "menuGood_bt")
+		if (nom == "menuGood_bt")
 		{
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).amagaCargandoSp();
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).posaCarga();
@@ -479,22 +463,22 @@ public partial class control_script : MonoBehaviour
 			((AudioSource)ambientSnd.GetComponent(typeof(AudioSource))).Stop();
 			Application.LoadLevel("Menu_02");
 		}
-		else if (boto == "repetirGood_bt")
+		else if (nom == "repetirGood_bt")
 		{
 			// After a win partitActual already points at the next level, so 1 is subtracted to
 			// replay this one, e.g. 4 becomes 3.
-			UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "setPantallaActual", new object[]{(partitActual - 1)}, typeof(MonoBehaviour));
+			((MainControl)MainObj.GetComponent(typeof(MainControl))).setPantallaActual(partitActual - 1);
 			Application.LoadLevel("Ingame");
 		}
-		else if (boto == "siguienteGood_bt")
+		else if (nom == "siguienteGood_bt")
 		{
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).posaCarga();
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).amagaCargandoSp();
 			// Already advanced by finalTouchDown, so this stores the next level.
-			UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "setPantallaActual", new object[]{(partitActual)}, typeof(MonoBehaviour));
+			((MainControl)MainObj.GetComponent(typeof(MainControl))).setPantallaActual(partitActual);
 			Application.LoadLevel("versus");
 		}
-		else if (boto == "menuBad_bt")
+		else if (nom == "menuBad_bt")
 		{
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).amagaCargandoSp();
 			((MainControl)MainObj.GetComponent(typeof(MainControl))).posaCarga();
@@ -504,12 +488,12 @@ public partial class control_script : MonoBehaviour
 			((AudioSource)ingameMusic.transform.GetComponent(typeof(AudioSource))).volume = 0;
 			Application.LoadLevel("Menu_02");
 		}
-		else if (boto == "repetirBad_bt")
+		else if (nom == "repetirBad_bt")
 		{
 			// Replays without writing the level, so the stored current level stays as it is.
 			Application.LoadLevel("Ingame");
 		}
-		Debug.Log(RuntimeServices.op_Addition("clicksFinalJoc ", nom));
+		Debug.Log("clicksFinalJoc " + nom);
 	}
 
 	////////////////////////////////
@@ -524,7 +508,7 @@ public partial class control_script : MonoBehaviour
 			// Achievements and the analytics event use the level just played, so they must run
 			// before the increment below.
 			logroSinAyuda();
-			GA.API.Design.NewEvent(RuntimeServices.op_Addition("PartidaPasada:", partitActual));
+			GA.API.Design.NewEvent("PartidaPasada:" + partitActual);
 			pantallaLogros(partitActual);
 			// On the last level no next level exists, so menuBad is shown and the level number is
 			// not advanced.
@@ -540,15 +524,15 @@ public partial class control_script : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("juegoPasado", 0);
 				partitActual += 1;
-				RuntimeServices.SetProperty(((MainControl)MainObj.GetComponent(typeof(MainControl))), "pantallesPassades", partitActual);
-				Debug.Log((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PARTIT ACTUAL ", partitActual), " PARTITS PASSATS "), UnityRuntimeServices.GetProperty(((MainControl)MainObj.GetComponent(typeof(MainControl))), "pantallesPassades"))));
+				((MainControl)MainObj.GetComponent(typeof(MainControl))).pantallesPassades = partitActual;
+				Debug.Log("PARTIT ACTUAL " + partitActual + " PARTITS PASSATS " + ((MainControl)MainObj.GetComponent(typeof(MainControl))).pantallesPassades);
 				iTween.MoveTo(menuGood, new System.Collections.Hashtable(){
 					{"y",-350},{"time",0.5f},{"easetype",iTween.EaseType.linear},{"delay",0.5f}
 				});
 			}
 			// Gets the level after the increment: the next one, or the last level when the game is
 			// finished.
-			UnityRuntimeServices.Invoke(((MainControl)MainObj.GetComponent(typeof(MainControl))), "PantallaPassadaToCokies", new object[]{partitActual}, typeof(MonoBehaviour));
+			((MainControl)MainObj.GetComponent(typeof(MainControl))).PantallaPassadaToCokies(partitActual);
 		}
 		else
 		{
@@ -564,7 +548,7 @@ public partial class control_script : MonoBehaviour
 	{
 		// Granted only if no glove was picked up during the level; the starting glove does not
 		// count.
-		if (!(algunBonusAgafat()))
+		if (!algunBonusAgafat())
 		{
 			Debug.Log("unlock_sin_ayudas");
 			MiniJuegos.Stat("unlock_sin_ayudas", 1);
@@ -575,49 +559,47 @@ public partial class control_script : MonoBehaviour
 
 	public virtual void pantallaLogros(double num)
 	{
-		double pantalla;
-		pantalla = num;
-		if (pantalla == 1)
+		if (num == 1)
 		{
 			Debug.Log("unlock_gran_debut");
 			MiniJuegos.Stat("unlock_gran_debut", 1);
 		}
-		else if (pantalla == 2)
+		else if (num == 2)
 		{
 			Debug.Log("unlock_buenas_sensaciones");
 			MiniJuegos.Stat("unlock_buenas_sensaciones", 1);
 		}
-		else if (pantalla == 3)
+		else if (num == 3)
 		{
 			Debug.Log("unlock_tres_de_tres");
 			MiniJuegos.Stat("unlock_tres_de_tres", 1);
 		}
-		else if (pantalla == 4)
+		else if (num == 4)
 		{
 			Debug.Log("unlock_en_racha");
 			MiniJuegos.Stat("unlock_en_racha", 1);
 		}
-		else if (pantalla == 5)
+		else if (num == 5)
 		{
 			Debug.Log("unlock_touchdown_en_cadena");
 			MiniJuegos.Stat("unlock_touchdown_en_cadena", 1);
 		}
-		else if (pantalla == 6)
+		else if (num == 6)
 		{
 			Debug.Log("unlock_camino_al_exito");
 			MiniJuegos.Stat("unlock_camino_al_exito", 1);
 		}
-		else if (pantalla == 7)
+		else if (num == 7)
 		{
 			Debug.Log("unlock_running_back_del_anyo ");
 			MiniJuegos.Stat("unlock_running_back_del_anyo", 1);
 		}
-		else if (pantalla == 8)
+		else if (num == 8)
 		{
 			Debug.Log("unlock_casi_perfecto ");
 			MiniJuegos.Stat("unlock_casi_perfecto", 1);
 		}
-		else if (pantalla == 9)
+		else if (num == 9)
 		{
 			Debug.Log("unlock_haciendo_historia ");
 			MiniJuegos.Stat("unlock_haciendo_historia", 1);
@@ -626,9 +608,9 @@ public partial class control_script : MonoBehaviour
 	
 	////////////////////////////////
 
-	public virtual void ganadoOque(bool @bool)
+	public virtual void ganadoOque(bool guanyat)
 	{
-		ganado = @bool;
+		ganado = guanyat;
 	}
 	
 	////////////////////////////////
@@ -671,8 +653,8 @@ public partial class control_script : MonoBehaviour
 
 	public virtual void pararSoundsCorrer()
 	{
-		((AudioSource)((AudioSource)correrSnd.transform.GetComponent(typeof(AudioSource)))).Stop();
-		((AudioSource)((AudioSource)respirarSnd.transform.GetComponent(typeof(AudioSource)))).Stop();
+		((AudioSource)correrSnd.transform.GetComponent(typeof(AudioSource))).Stop();
+		((AudioSource)respirarSnd.transform.GetComponent(typeof(AudioSource))).Stop();
 	}
 
 	////////////////////////////////
@@ -698,7 +680,7 @@ public partial class control_script : MonoBehaviour
 			Debug.Log("unlock_demolition_man");
 			MiniJuegos.Stat("unlock_demolition_man", 1);
 		}
-		Debug.Log((RuntimeServices.op_Addition(" murosTirado ", murosTirado)));
+		Debug.Log(" murosTirado " + murosTirado);
 		murosTirado += 1;
 	}
 }
