@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Shows lives as glove icons, points as three digits and play time as MM:SS. Time sprites are

@@ -1,11 +1,10 @@
 using UnityEngine;
-using Boo.Lang;
 
 [System.Serializable]
 public class camFollow : MonoBehaviour {
 	public GameObject cam;
 	public GameObject objToFollow;
-	public System.Object damping;
+	public double damping;
 	public double alt;
 	public double dist;
 	public double limitsDreta;
@@ -20,8 +19,7 @@ public class camFollow : MonoBehaviour {
 			cam = GameObject.Find("cam") as GameObject;
 			camFons = GameObject.Find("camFons") as GameObject;
 			camBoles = GameObject.Find("camBoles") as GameObject;
-			// damping is multiplied through the Boo runtime. With 0 the Slerp factor is 0, so
-			// interpPos equals newPosition.
+			// With a damping of 0 the Slerp factor is 0, so interpPos equals newPosition.
 			damping = 0;
 			limitsEsq = -6.75f;
 			limitsDreta = 6.75f;
@@ -32,7 +30,7 @@ public class camFollow : MonoBehaviour {
 		public virtual void LateUpdate() {
 			// Only x and y of the result are used; each camera keeps its own z.
 			Vector3 newPosition = objToFollow.transform.position + new Vector3((float)0, (float)alt, -((float)dist));
-			Vector3 interpPos = Vector3.Slerp(newPosition, objToFollow.transform.position, (Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Multiply", (float)Time.deltaTime, damping))));
+			Vector3 interpPos = Vector3.Slerp(newPosition, objToFollow.transform.position, (float)(Time.deltaTime * damping));
 			// At or past ±6.75 horizontally, x is frozen and the cameras only follow the character
 			// vertically.
 			if ((interpPos.x <= limitsEsq || interpPos.x >= limitsDreta)) {
