@@ -26,7 +26,7 @@ public class PointsControl : MonoBehaviour {
 		
 		// INICIALITZEM EL COMPONENT AMB LES DADES PER DEFECTE
 		 public virtual void Start() {
-			mainObj = GameObject.Find("Main") as GameObject;
+			mainObj = GameObject.Find("Main");
 		}
 		
 	//funcions publiques

@@ -16,14 +16,14 @@ public class camFollow : MonoBehaviour {
 		
 		// INICI EL SCRIPT AMB ELS OBJECTES POSSIBLES PER DEFECTE
 		public virtual void Start() {
-			cam = GameObject.Find("cam") as GameObject;
-			camFons = GameObject.Find("camFons") as GameObject;
-			camBoles = GameObject.Find("camBoles") as GameObject;
+			cam = GameObject.Find("cam");
+			camFons = GameObject.Find("camFons");
+			camBoles = GameObject.Find("camBoles");
 			// With a damping of 0 the Slerp factor is 0, so interpPos equals newPosition.
 			damping = 0;
 			limitsEsq = -6.75f;
 			limitsDreta = 6.75f;
-			objToFollow = GameObject.Find("protagonista") as GameObject;
+			objToFollow = GameObject.Find("protagonista");
 		}
 
 		// FUNCIO QUE REPOSICIONA LA CAMERA A LA POSICIO DES PERSONATGE 
@@ -51,7 +51,7 @@ public class camFollow : MonoBehaviour {
 		// FEM UN RESET DEL COMPONENT, QUE ELIMINI TOTS ELS FOLLOW DE LA CAMERA
 		public virtual void removeMe() {
 			// Removes only this component; the cameras stay where they are.
-			Destroy(gameObject.GetComponent(typeof(camFollow)) as camFollow);
+			Destroy(gameObject.GetComponent(typeof(camFollow)));
 		}
 		
 		public virtual void Main() {

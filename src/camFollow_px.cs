@@ -30,12 +30,11 @@ public class camFollow_px : MonoBehaviour {
 		heightCamPx = cam.pixelHeight;
 		
 		//omplim a variable amb l'objecte del personatge en escena
-		perso = GameObject.Find("protagonista") as GameObject;
+		perso = GameObject.Find("protagonista");
 		
 		//guardem en un vector la posició del punt de l'escena
-		Vector3 posScreen = new Vector3();
 		// Screen coordinates are in pixels, measured from the bottom of the screen.
-		posScreen = cam.WorldToScreenPoint(perso.transform.position);
+		Vector3 posScreen = cam.WorldToScreenPoint(perso.transform.position);
 		
 		//guardem la posició inicial en metres i en pixels a variable
 		 persoPosinitMetres = perso.transform.position.y;
@@ -64,15 +63,15 @@ public class camFollow_px : MonoBehaviour {
 				// Checks are skipped during a jump and while a tween is running, so jumps never
 				// move the camera.
 				if(		!	((perso_controller) perso.GetComponent(typeof(perso_controller))).saltant	){
-				double temp = cam.WorldToScreenPoint(perso.transform.position).y;
+				double posPersoPx = cam.WorldToScreenPoint(perso.transform.position).y;
 				
 				//si l'alçada del personatge esta per sobre dels punts de mira que hem dit abans, movem la camera
-				if(	temp >=	puntEnquandre	){
+				if(	posPersoPx >=	puntEnquandre	){
 					resituarCam();
 				}
 				
 				// Within 60 px of the bottom edge the camera also moves.
-				if ( 	temp <=	margeEnquadre	){
+				if ( 	posPersoPx <=	margeEnquadre	){
 					resituarCam();
 				}
 				}
@@ -92,7 +91,7 @@ public class camFollow_px : MonoBehaviour {
 			double posYPerso = perso.transform.position.y + diferenciaCamPerso;
 			
 			// One-second move on y only; oncompletetarget sends resetPujant to this object.
-			iTween.MoveTo(cam.gameObject, ((Hashtable) (new Hashtable(){{"y", posYPerso}, {"time", 1}, {"oncomplete", "resetPujant"}, {"oncompletetarget", gameObject}})));
+			iTween.MoveTo(cam.gameObject, new Hashtable(){{"y", posYPerso}, {"time", 1}, {"oncomplete", "resetPujant"}, {"oncompletetarget", gameObject}});
 			
 		}
 		

@@ -15,31 +15,28 @@ public class colliderSaltFollow : MonoBehaviour {
 		// INICI EL SCRIPT AMB ELS OBJECTES POSSIBLES PER DEFECTE
 		
 		public virtual void Start() {
-			gameController = GameObject.Find("gameController") as GameObject;
-			person = GameObject.Find("protagonista") as GameObject;
+			gameController = GameObject.Find("gameController");
+			person = GameObject.Find("protagonista");
 			
 			col = this.gameObject;
 		}		
 		
 		// FUNCIO QUE ITERA DURANT L'EXECUCIO PRICIPAL REDIRECCIONANT EL COLLIDERS DE BOLA PERPENDICULAR AL PERSONATGE
 		public virtual void LateUpdate() {
-			double tempXpos = person.transform.position.x;
-			
 			Vector3 tempA = col.transform.position;
-			tempA.x = (float)tempXpos;
+			tempA.x = person.transform.position.x;
 			col.transform.position = tempA;
 			
 			// Kept 1 unit below the character's y.
-			double tempYpos = person.transform.position.y - (double)1.0f;
 			Vector3 tempB = col.transform.position;
-			tempB.y = (float)tempYpos;
+			tempB.y = person.transform.position.y - 1.0f;
 			col.transform.position = tempB;
 
 		}
 		
 		// ACTIVACIO DE SONS I ANIMACIONS SEGONS COL·LISIONA AMB UNA BOLA
 		public virtual void OnTriggerEnter(Collider col) {
-			string colisionant = ((col.transform) as Transform).name;
+			string colisionant = col.transform.name;
 			
 			//mirem si s'esta saltant o esta en escala		
 			saltando  = ((perso_controller) person.GetComponent(typeof(perso_controller))).saltant;		

@@ -20,7 +20,7 @@ public class controlladorsBoles : MonoBehaviour {
 		}
 		public virtual void OnTriggerEnter(Collider col) {
 			//detectem got les dues bole
-			string colisionant = ((col.transform) as Transform).name;
+			string colisionant = col.transform.name;
 			
 			//	mirem si detectem la colisió amb la escala i, si toca, fem baixar la bola per l'escala
 			if ((colisionant == "foratEscala")) {
@@ -36,7 +36,7 @@ public class controlladorsBoles : MonoBehaviour {
 
 		// FUNCIO QUE DETECTA LES COLISIONS DE LES BOLES AMB LES PLATAFORMES
 		public virtual void OnCollisionEnter(Collision col) {
-			string colisionant = ((col.transform) as Transform).name;
+			string colisionant = col.transform.name;
 			Debug.Log(("BOLA COL PLATA " + colisionant));
  			
 			// assignem a variable el valor gameobject per si hem de jugar compte amb aquest i l'ampes
@@ -49,7 +49,7 @@ public class controlladorsBoles : MonoBehaviour {
 		public virtual void OnTriggerExit(Collider col) {
 			// Once the ball leaves a collider tagged "plataformes", it becomes solid again and
 			// lands on the next platform.
-			if (((col.collider).tag == "plataformes")) {
+			if (col.collider.tag == "plataformes") {
 				pilota.collider.isTrigger = false;
 			}
 		}
@@ -67,13 +67,12 @@ public class controlladorsBoles : MonoBehaviour {
 				pilota.collider.isTrigger = true;
 				
 				// CONTROLEM QUE EN ENTRAR CAIGUI I NO SURTI IMPUSADA CAP ALTRA BANDAT
-				int tempZero = 0;
-				Vector3 temp = pilota.rigidbody.velocity;
+				Vector3 velocitat = pilota.rigidbody.velocity;
 				// X speed is zeroed so the ball drops straight down the ladder instead of flying
 				// sideways.
-				temp.x = tempZero;
+				velocitat.x = 0;
 				
-				pilota.rigidbody.velocity = temp;
+				pilota.rigidbody.velocity = velocitat;
 			}
 		}
 		// FUNCIO QUE DESTRUEIX UN OBJECTE

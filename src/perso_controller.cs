@@ -66,8 +66,8 @@ public class perso_controller : MonoBehaviour
 		tirarbolesConstrains = RigidbodyConstraints.FreezeRotationZ|RigidbodyConstraints.FreezePositionX;
 		instanciarSons();
 		// The starting colour is read from the Nen_001 child, so that child must exist.
-		GameObject renderer=person.transform.FindChild("Nen_001").gameObject;
-		colorInici =renderer.renderer.material.color;
+		GameObject nenRenderer=person.transform.FindChild("Nen_001").gameObject;
+		colorInici =nenRenderer.renderer.material.color;
 		limitsLaterals = 14;
 		plataformaActual=GameObject.Find("plataforma_00");
 		antigaPlataforma=plataformaActual;
@@ -127,7 +127,7 @@ public class perso_controller : MonoBehaviour
 						else
 						{	
 							isLeft=true;
-							((Transform)person.transform).rigidbody.constraints = originalConstraints;
+							person.transform.rigidbody.constraints = originalConstraints;
 							// Movement is a direct 0.1-unit step per frame, not a force, so speed
 							// depends on frame rate.
 							float newX = person.transform.position.x-0.1f;
@@ -163,7 +163,7 @@ public class perso_controller : MonoBehaviour
 						{
 							isLeft=false;
 							saltRecte=false;
-							((Transform)person.transform).rigidbody.constraints = originalConstraints;
+							person.transform.rigidbody.constraints = originalConstraints;
 							float newX = person.transform.position.x+0.1f;
 							Vector3 asx= person.transform.position;
 							asx.x= newX;
@@ -237,7 +237,7 @@ public class perso_controller : MonoBehaviour
 	public virtual void restablirOpsPerso()
 	{
 		Debug.Log("restablirOpsPerso");
-		((Transform)person.transform).rigidbody.constraints = originalConstraints;
+		person.transform.rigidbody.constraints = originalConstraints;
 		
 		
 		if(isLeft==true)
@@ -272,7 +272,7 @@ public class perso_controller : MonoBehaviour
 	{
 		direccioBloquejada=true;
 		pujantEscala=true;
-		((Transform)person.transform).rigidbody.constraints = pujarConstraints;
+		person.transform.rigidbody.constraints = pujarConstraints;
 		int valores=0;
 		Quaternion q =person.transform.localRotation;
 		Vector3 euler = q.eulerAngles;
@@ -288,7 +288,7 @@ public class perso_controller : MonoBehaviour
 	{
 		if(!mort)
 		{
-			string nom=((Object)col.transform).name; 
+			string nom=col.transform.name; 
 			// Touching a platform solidly ends any jump state and records it as the current
 			// platform for later landing checks.
 			if(col.gameObject.tag=="plataformes")
@@ -338,8 +338,7 @@ public class perso_controller : MonoBehaviour
 	
 	public virtual void agafaBonus(string nom)
 	{
-		string bon=nom;
-		switch (bon)
+		switch (nom)
 		{
 		case "bonus50":
 			
@@ -371,7 +370,6 @@ public class perso_controller : MonoBehaviour
 	public virtual IEnumerator inmunidad()
 	{
 		inmune=true;
-		GameObject nenRenderer=person.transform.FindChild("Nen_001").gameObject;
 		halo_obj.transform.active=true;
 		Debug.Log("inmunidad");
 		yield return new WaitForSeconds(15);
@@ -390,7 +388,7 @@ public class perso_controller : MonoBehaviour
 	 
 	public virtual void OnTriggerEnter(Collider col) 
 	{
-		string nomObj = ((Object)col.transform).name;
+		string nomObj = col.transform.name;
 		if(!mort)
 		{
 			if(nomObj=="zonaWin" && ganado==false)
@@ -470,7 +468,7 @@ public class perso_controller : MonoBehaviour
 	{
 		if(!mort)
 		{
-			string nomObj = ((Object)col.transform).name;
+			string nomObj = col.transform.name;
 			// Leaving a ladder on foot records the exit height, scores the climb and restores free
 			// movement; leaving in a jump only clears dinsEscala.
 			if(nomObj=="escala" && saltant==false )
@@ -517,7 +515,7 @@ public class perso_controller : MonoBehaviour
 		person.rigidbody.angularVelocity=Vector3.zero;
 		person.rigidbody.velocity=Vector3.zero;
 		person.rigidbody.AddForce(0,600,0);
-		((Transform)person.transform).rigidbody.constraints = originalConstraints;
+		person.transform.rigidbody.constraints = originalConstraints;
 		int valores=180;
 		Quaternion q =person.transform.localRotation;
 		Vector3 euler = q.eulerAngles;
@@ -568,14 +566,13 @@ public class perso_controller : MonoBehaviour
 	 
 	public virtual IEnumerator saltar()//SUBRUTINA SALTO
 	{
-		bool x=true;
 		double saltCostat;
 		double potSalt;
 		direccioBloquejada=true;
-		((Transform)person.transform).rigidbody.constraints = saltarConstraints;
+		person.transform.rigidbody.constraints = saltarConstraints;
 		((AudioSource)saltar_snd.GetComponent(typeof(AudioSource))).Play();
 		
-		if(saltRecte==x)
+		if(saltRecte)
 		{
 			
 			saltCostat=0;
@@ -621,7 +618,7 @@ public class perso_controller : MonoBehaviour
 	{
 		saltant=false;
 		direccioBloquejada=false;
-		((Transform)person.transform).rigidbody.constraints = originalConstraints;
+		person.transform.rigidbody.constraints = originalConstraints;
 		person.collider.isTrigger=false;
 		
 	}
