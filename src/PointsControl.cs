@@ -38,21 +38,20 @@ public class PointsControl : MonoBehaviour {
 			vides2 = (tk2dSprite)GameObject.Find("vides2").GetComponent("tk2dSprite");
 			vides3 = (tk2dSprite)GameObject.Find("vides3").GetComponent("tk2dSprite");
 
-			double nombreVides = n;
 			// Only counts 0 to 3 change the icons; any other value leaves them as they were.
-			if (nombreVides == (0)) {
+			if (n == (0)) {
 				vides1.spriteId = vides1.GetSpriteIdByName("guante_sin");
 				vides2.spriteId = vides2.GetSpriteIdByName("guante_sin");
 				vides3.spriteId = vides3.GetSpriteIdByName("guante_sin");
-			} else if (nombreVides == (1)) {
+			} else if (n == (1)) {
 				vides1.spriteId = vides1.GetSpriteIdByName("guante_con");
 				vides2.spriteId = vides2.GetSpriteIdByName("guante_sin");
 				vides3.spriteId = vides3.GetSpriteIdByName("guante_sin");
-			} else if (nombreVides == (2)) {
+			} else if (n == (2)) {
 				vides1.spriteId = vides1.GetSpriteIdByName("guante_con");
 				vides2.spriteId = vides2.GetSpriteIdByName("guante_con");
 				vides3.spriteId = vides3.GetSpriteIdByName("guante_sin");
-			} else if (nombreVides == (3)) {
+			} else if (n == (3)) {
 				vides1.spriteId = vides1.GetSpriteIdByName("guante_con");
 				vides2.spriteId = vides2.GetSpriteIdByName("guante_con");
 				vides3.spriteId = vides3.GetSpriteIdByName("guante_con");

@@ -59,7 +59,6 @@ public class end_control:MonoBehaviour
 		sound_bt=GameObject.Find("sound_bt");
 		
 		
-		double puntsMain=((MainControl)Main_.GetComponent(typeof(MainControl))).getPoints();
 		statMusic=((MainControl)Main_.GetComponent(typeof(MainControl))).getMusicState();
 		statSound=((MainControl)Main_.GetComponent(typeof(MainControl))).getSoundState();
 			
@@ -113,9 +112,8 @@ public class end_control:MonoBehaviour
 			
 			// The replay button is hidden at this stage, so the menu button is moved to x = -150
 			// in world units.
-			int x_=-150;
 			Vector3 new_vector=volverMenu_bt.transform.position;
-			new_vector.x=x_;
+			new_vector.x=-150;
 			volverMenu_bt.transform.position=new_vector;
 			
 			

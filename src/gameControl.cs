@@ -74,7 +74,7 @@ public partial class gameControl : MonoBehaviour {
 		
 		((malote_controller)malote.GetComponent(typeof(malote_controller))).empiezaJuego();
 		// InitPartida is sent only at the very start of a run: level 1 with a full three lives.
-		if(vides==3 && pantallaQueEstem==1){
+		if(vides==totalVides && pantallaQueEstem==1){
 			Debug.Log("----->InitPartida:"+totalVides);
 			Application.ExternalCall("InitPartida",new object[]{""});
 		}
@@ -169,10 +169,10 @@ public partial class gameControl : MonoBehaviour {
 		
 		// The count lives in MainControl, so immunity pickups add up across levels; from the
 		// second one on, the stat is sent on every pickup.
-		double temp=((MainControl)mainObj.GetComponent(typeof(MainControl))).bonusInmunidadAgafats+1;
-		((MainControl)mainObj.GetComponent(typeof(MainControl))).bonusInmunidadAgafats=temp;
-		Debug.Log("BONUS INMUNITAT "+temp);
-		if(temp>=2)
+		double bonusAgafats=((MainControl)mainObj.GetComponent(typeof(MainControl))).bonusInmunidadAgafats+1;
+		((MainControl)mainObj.GetComponent(typeof(MainControl))).bonusInmunidadAgafats=bonusAgafats;
+		Debug.Log("BONUS INMUNITAT "+bonusAgafats);
+		if(bonusAgafats>=2)
 			MiniJuegos.Stat("unlock_superescudo",1);//ACTUALITZAR ESTAT PER POSAR LOGRO DESBLOQUEJAT
 		
 	}
@@ -277,16 +277,16 @@ public partial class gameControl : MonoBehaviour {
 		// all 3 lives.
 		if (pantallaQueEstem==1) {//PANTALLA 1
 		MiniJuegos.Stat("unlock_ya_falta_menos",1);//ACTUALITZAR ESTAT PER POSAR LOGRO DESBLOQUEJAT
-		if(vides==3){
+		if(vides==totalVides){
 			MiniJuegos.Stat("unlock_vivo_y_coleando",1);
 		}
 		} else if (pantallaQueEstem==2) {//PANTALLA 2
-		if(vides==3){
+		if(vides==totalVides){
 			Debug.Log("FUERZA VITAL");
 			MiniJuegos.Stat("unlock_fueza_vital",1);//ACTUALITZAR ESTAT PER POSAR LOGRO DESBLOQUEJAT
 		}
 		} else if (pantallaQueEstem==3) {
-		if(vides==3){
+		if(vides==totalVides){
 			Debug.Log("EN LA CUMBREEE");
 			MiniJuegos.Stat("unlock_en_la_cumbre",1);//ACTUALITZAR ESTAT PER POSAR LOGRO DESBLOQUEJAT
 		}

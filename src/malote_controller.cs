@@ -84,10 +84,8 @@ public class malote_controller : MonoBehaviour
 		Quaternion rotation = this.gameObject.transform.localRotation;
 		Vector3 euler = rotation.eulerAngles;
 		euler.y = angle;
-		Vector3 newEuler = euler;
-		rotation.eulerAngles = newEuler;
-		Quaternion newRotation = rotation;
-		this.gameObject.transform.localRotation = newRotation;
+		rotation.eulerAngles = euler;
+		this.gameObject.transform.localRotation = rotation;
 		}
 	else
 	{
@@ -95,10 +93,8 @@ public class malote_controller : MonoBehaviour
 		Quaternion rotation = this.gameObject.transform.localRotation;
 		Vector3 euler = rotation.eulerAngles;
 		euler.y = angle;
-		Vector3 newEuler = euler;
-		rotation.eulerAngles = newEuler;
-		Quaternion newRotation = rotation;
-		this.gameObject.transform.localRotation = newRotation;
+		rotation.eulerAngles = euler;
+		this.gameObject.transform.localRotation = rotation;
 		}
 	}
 	
@@ -128,7 +124,7 @@ public class malote_controller : MonoBehaviour
 		// The count goes up after the throw, so a cycle throws ObjXcicle objects before the pause.
 		// With the defaults, that is 3 throws 2 s apart, then a 6 s pause.
 		comptaObsCicle ++;
-		yield return new WaitForSeconds((float)(freqtir));
+		yield return new WaitForSeconds((float)freqtir);
 		TornarATirarObject();
 			}
 		}
@@ -186,10 +182,8 @@ public virtual IEnumerator nouCicleTirarObjects()
 				Quaternion rotation = this.gameObject.transform.localRotation;
 				Vector3 euler = rotation.eulerAngles;
 				euler.y = angle;
-				Vector3 newEuler = euler;
-				rotation.eulerAngles = newEuler;
-				Quaternion newRotation = rotation;
-				this.gameObject.transform.localRotation = newRotation;
+				rotation.eulerAngles = euler;
+				this.gameObject.transform.localRotation = rotation;
 			}
 		else //girar a la esquerra
 			{ isLeft = true;
@@ -197,21 +191,18 @@ public virtual IEnumerator nouCicleTirarObjects()
 				Quaternion rotation = this.gameObject.transform.localRotation;
 				Vector3 euler = rotation.eulerAngles;
 				euler.y = angle;
-				Vector3 newEuler = euler;
-				rotation.eulerAngles = newEuler;
-				Quaternion newRotation = rotation;
-				this.gameObject.transform.localRotation = newRotation;
+				rotation.eulerAngles = euler;
+				this.gameObject.transform.localRotation = rotation;
 			}
 		}
 
-		yield return new WaitForSeconds((float)(tempsCicles));	
+		yield return new WaitForSeconds((float)tempsCicles);	
 		TornarATirarObject();
 }
 	
 public virtual void  pararDeTirar()
 {
 		prouTirs = true;
-		return ;
 }
 
 
@@ -223,7 +214,6 @@ public virtual void agafarObjectRand()
 		// Widening this range without adding cases leaves pilotaClone null on the next line.
 		double numAtzar = Mathf.Round(Random.Range(rangMinObjectes, numDobjectes)) ;
 		GameObject pilotaClone = null;
-		string nom = null;
 		GameObject prop = GameObject.Find ("objectesTirats");
 		switch ((int)numAtzar)
 		{
@@ -255,8 +245,7 @@ public virtual void agafarObjectRand()
 		break;
 		}
 		
-		nom = "prop";
-		pilotaClone.transform.name = nom;
+		pilotaClone.transform.name = "prop";
 		// The object is renamed and parented so it can be collected later under objectesTirats.
 		pilotaClone.transform.parent = prop.transform; //perque sapiguen recollir els objectes despres
 
@@ -274,8 +263,8 @@ public virtual void agafarObjectRand()
 		offsetX = 0.5f;
 		force = forsa ;
 		}
-		pilotaClone.transform.position = malote.transform.position + new Vector3((float)(offsetX),(float)(alturaTir),(float)(0));		
-		pilotaClone.rigidbody.AddForce((float)(force),(float)(200),(float)(0));		
+		pilotaClone.transform.position = malote.transform.position + new Vector3((float)offsetX,(float)alturaTir,0);		
+		pilotaClone.rigidbody.AddForce((float)force,200,0);		
 		numObjs ++;
 
 
@@ -290,8 +279,7 @@ public virtual IEnumerator huyeJou()
 {
 		// The escape depends on the level. On levels 1 and 2 the character walks to the pot, picks
 		// it up and runs off the opposite way. On level 3 it only turns and runs.
-		var pantalla = pantallaActual;
-		if (pantalla == 1)
+		if (pantallaActual == 1)
 		{
 			malote.animation.CrossFade("runSense");
 			iTween.MoveTo(malote, new Hashtable{ {"x",-2.7f}, {"time",0.5f}, {"easetype", iTween.EaseType.easeInOutExpo}} );
@@ -308,7 +296,7 @@ public virtual IEnumerator huyeJou()
 			iTween.RotateTo(malote,iTween.Hash("rotation",new Vector3(0,-90,0),"easetype", iTween.EaseType.easeInOutExpo, "time", 0.25f)); 
 			iTween.MoveTo(malote, new Hashtable{ {"x",-100}, {"time",4}, {"easetype", iTween.EaseType.easeInOutExpo},{"delay", 0.25f}} );
 		}
-		else if(pantalla == 2)
+		else if(pantallaActual == 2)
 		{
 			malote.animation.CrossFade("runSense");
 			iTween.MoveTo(malote, new Hashtable{ {"x",10.6f}, {"time",0.5f}, {"easetype", iTween.EaseType.easeInOutExpo}} );		
@@ -323,7 +311,7 @@ public virtual IEnumerator huyeJou()
 			iTween.RotateTo(malote,iTween.Hash("rotation",new Vector3(0,90,0),"easetype", iTween.EaseType.easeInOutExpo, "time", 0.25f)); 
 			iTween.MoveTo(malote, new Hashtable{ {"x",100}, {"time",4}, {"easetype", iTween.EaseType.easeInOutExpo},{"delay", 0.25f}} );
 		}
-		else if(pantalla == 3)
+		else if(pantallaActual == 3)
 		{
 			iTween.RotateTo(malote,iTween.Hash("rotation",new Vector3(0,90,0),"easetype", iTween.EaseType.easeInOutExpo, "time", 0.5f));
 
