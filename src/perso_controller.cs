@@ -97,18 +97,16 @@ public class perso_controller : MonoBehaviour
 		// stops a spin picked up from the push against the edge.
 		if(!(person.transform.position.x>-limitsLaterals))
 		{     
-			double newX = -limitsLaterals;
-			Vector3 asx= person.transform.position;
-			asx.x=(float) newX;
-			person.transform.position= asx;
+			Vector3 posicio= person.transform.position;
+			posicio.x=(float) -limitsLaterals;
+			person.transform.position= posicio;
 			person.rigidbody.angularVelocity=Vector3.zero;
 		}
 		if(!(person.transform.position.x<limitsLaterals))
 		{
-			double newX2 = limitsLaterals;
-			Vector3 asx= person.transform.position;
-			asx.x=(float) newX2;
-			person.transform.position= asx;
+			Vector3 posicio= person.transform.position;
+			posicio.x=(float) limitsLaterals;
+			person.transform.position= posicio;
 			person.rigidbody.angularVelocity=Vector3.zero;
 		}
 		
@@ -130,10 +128,9 @@ public class perso_controller : MonoBehaviour
 							person.transform.rigidbody.constraints = originalConstraints;
 							// Movement is a direct 0.1-unit step per frame, not a force, so speed
 							// depends on frame rate.
-							float newX = person.transform.position.x-0.1f;
-							Vector3 asx= person.transform.position;
-							asx.x= newX;
-							person.transform.position= asx;
+							Vector3 posicio= person.transform.position;
+							posicio.x-= 0.1f;
+							person.transform.position= posicio;
 							// Yaw -90 faces left and 90 faces right; restablirOpsPerso uses the
 							// same values to restore facing after a ladder.
 							int valores=-90;
@@ -164,10 +161,9 @@ public class perso_controller : MonoBehaviour
 							isLeft=false;
 							saltRecte=false;
 							person.transform.rigidbody.constraints = originalConstraints;
-							float newX = person.transform.position.x+0.1f;
-							Vector3 asx= person.transform.position;
-							asx.x= newX;
-							person.transform.position= asx;
+							Vector3 posicio= person.transform.position;
+							posicio.x+= 0.1f;
+							person.transform.position= posicio;
 							
 							int valores=90;
 							Quaternion q =person.transform.localRotation;
@@ -184,18 +180,16 @@ public class perso_controller : MonoBehaviour
 				if(Input.GetKey(KeyCode.UpArrow) && dinsEscala)
 				{
 					accioEscala();
-					float newY = person.transform.position.y+0.05f;
-					Vector3 asx= person.transform.position;
-					asx.y= newY;
-					person.transform.position= asx;
+					Vector3 posicio= person.transform.position;
+					posicio.y+= 0.05f;
+					person.transform.position= posicio;
 				}
 				if(Input.GetKey(KeyCode.DownArrow) && dinsEscala)
 				{
 					accioEscala();
-					float newY = person.transform.position.y+-0.05f;
-					Vector3 asx= person.transform.position;
-					asx.y= newY;
-					person.transform.position= asx;
+					Vector3 posicio= person.transform.position;
+					posicio.y-= 0.05f;
+					person.transform.position= posicio;
 				}
 			
 				// Space starts a jump only on the press frame, and never while climbing; saltant
