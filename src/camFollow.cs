@@ -29,7 +29,7 @@ public class camFollow : MonoBehaviour {
 		// FUNCIO QUE REPOSICIONA LA CAMERA A LA POSICIO DES PERSONATGE 
 		public virtual void LateUpdate() {
 			// Only x and y of the result are used; each camera keeps its own z.
-			Vector3 newPosition = objToFollow.transform.position + new Vector3((float)0, (float)alt, -((float)dist));
+			Vector3 newPosition = objToFollow.transform.position + new Vector3(0, (float)alt, -(float)dist);
 			Vector3 interpPos = Vector3.Slerp(newPosition, objToFollow.transform.position, (float)(Time.deltaTime * damping));
 			// At or past ±6.75 horizontally, x is frozen and the cameras only follow the character
 			// vertically.
